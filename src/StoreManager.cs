@@ -1,0 +1,3 @@
+public class StoreManager {
+	public const string Best_Score = "Best_Score";
+}
