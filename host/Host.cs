@@ -7,7 +7,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class Host {
-	public static List<GameObject> scene;
+	static List<GameObject> scene;
 
 	static void Main(string[] args){
 		Load (args);
