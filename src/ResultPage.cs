@@ -213,16 +213,13 @@ public class ResultPage : MonoBehaviour {
 	/// counts as unlocked.
 	/// </summary>
 	bool isUnlockedAllSpinners(){
-		bool isUnlockedAll = true;
-		
 		for(int i=0;i<50;i++){
 			if(PlayerPrefs.GetString("s"+i, "false") == "false"){
-				isUnlockedAll = false;
-				return isUnlockedAll;
+				return false;
 			}
 		}
 		
-		return isUnlockedAll;
+		return true;
 	}
 
 	public void promoType1Click(){
